@@ -274,14 +274,13 @@ namespace prjMIVONIA
             //if multiple exts e.g. jpg, png, tiff 
             if (ext.Contains(","))
             {
-                // Items are not trimmed, so "xls, doc" produces the pattern "~$*. doc" with a
-                // leading space.
+                // Items are trimmed, so "xls, doc" produces the pattern "~$*.doc".
                 splits = ext.Split(',');
                 for(int x = 0; x < splits.Length; x++)
                 {
                     // ~$ files are the hidden lock files Office creates. /ah matches only hidden
                     // files and /s searches subfolders.
-                    data = data + "DEL /s /ah \"" + path + "\\~$*."+ splits[x] +"\"\r\n";
+                    data = data + "DEL /s /ah \"" + path + "\\~$*."+ splits[x].Trim() +"\"\r\n";
                 }
             }
             else
@@ -311,9 +310,9 @@ namespace prjMIVONIA
                 // changes which ex<i>.txt belongs to which folder.
                 exceptionFile = HOMEPATH + "exceptionacl\\ex" + i +".txt";
                 data = data + "\nicacls \"" + lstPaths.Items[i].ToString() + "\" /save \"" + exceptionFile + "\" /t";
-                // The reset targets the folder with a trailing backslash and /t, so inheritable
-                // rights are restored for its whole subtree.
-                data2 = data2 + "\nicacls \"" + lstPaths.Items[i].ToString() + "\\\" /reset /t";
+                // The reset targets the folder with /t, so inheritable rights are restored for its
+                // whole subtree.
+                data2 = data2 + "\nicacls \"" + lstPaths.Items[i].ToString() + "\" /reset /t";
             }
             data = data + "\nPAUSE";
             data2 = data2 + "\nPAUSE";

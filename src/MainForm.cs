@@ -65,7 +65,7 @@ namespace prjMIVONIA
 			String strBan = txtBan.Text.Trim();
 
 			//Validating the input
-			if(strBan != "" && txtBan.Text != txtPermissionsPath.Text)
+			if(strBan != "" && strBan != txtPermissionsPath.Text)
 			{
 				//Identify if the folder they are trying to add is already in the list, if so, disallow the operation.
 				for(int x = 0; x < lstBanned.Items.Count; x++)
@@ -81,7 +81,7 @@ namespace prjMIVONIA
 				//Add the exception if its not in the list
 				if(exceptionFound == false)
 				{
-					lstBanned.Items.Add(txtBan.Text);
+					lstBanned.Items.Add(strBan);
 				}
 
 				//Store the bans.txt file
@@ -160,9 +160,18 @@ namespace prjMIVONIA
 			System.Diagnostics.Process.Start(txtPermissionsPath.Text);
 			
 			// This recurses through every subfolder and can take long on a large share.
-			// Directory.GetFiles throws if the path is missing or a subfolder is unreadable, and
-			// the exception is not caught here.
-			string[] dirs = Directory.GetFiles(txtPermissionsPath.Text, "*", SearchOption.AllDirectories);
+			// Directory.GetFiles throws if the path is missing or a subfolder is unreadable; the
+			// message is shown and nothing is listed.
+			string[] dirs;
+			try
+			{
+				dirs = Directory.GetFiles(txtPermissionsPath.Text, "*", SearchOption.AllDirectories);
+			}
+			catch(Exception ex)
+			{
+				MessageBox.Show(ex.Message, "Error");
+				return;
+			}
 			for(int i = 0; i < dirs.Length; i++)
 			{
 				lstConsole.Items.Add(dirs[i]);

@@ -274,7 +274,7 @@ namespace prjMIVONIA
 
             Assert.Empty(Directory.GetFiles(HOME + "exceptionacl"));
             Assert.Equal("ECHO OFF\nicacls \"D:\\Shares\\A\" /save \"" + HOME + "exceptionacl\\ex0.txt\" /t\nicacls \"D:\\Shares\\B\" /save \"" + HOME + "exceptionacl\\ex1.txt\" /t\nPAUSE", read("banbackupscript.bat"));
-            Assert.Equal("ECHO OFF\nicacls \"D:\\Shares\\A\\\" /reset /t\nicacls \"D:\\Shares\\B\\\" /reset /t\nPAUSE", read("banrestorescript.bat"));
+            Assert.Equal("ECHO OFF\nicacls \"D:\\Shares\\A\" /reset /t\nicacls \"D:\\Shares\\B\" /reset /t\nPAUSE", read("banrestorescript.bat"));
         }
 
         [Fact]
@@ -286,7 +286,7 @@ namespace prjMIVONIA
             click("BtnGenerateDeletionScriptClick");
             Assert.EndsWith("\r\n\r\nDEL /s /ah \"D:\\Shares\\~$*.xls\"\r\n", read("tempdelete.bat"));
 
-            field<TextBox>("txtTmpExt").Text = "xls,doc,ppt";
+            field<TextBox>("txtTmpExt").Text = "xls, doc,ppt";
             click("BtnGenerateDeletionScriptClick");
             string[] lines = read("tempdelete.bat").Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(new[] { "DEL /s /ah \"D:\\Shares\\~$*.xls\"", "DEL /s /ah \"D:\\Shares\\~$*.doc\"", "DEL /s /ah \"D:\\Shares\\~$*.ppt\"" }, lines.Skip(2));
