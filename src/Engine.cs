@@ -190,7 +190,7 @@ namespace prjMIVONIA
             }
             //now trim off whitespace etc and finish off the start of the script , need a tempfile to store the comands so
             //that it can be executed without locking the batch file
-            data = data.TrimEnd(new char[] { }) + "\r\nSET isfound=\"no\"\r\nECHO ECHO OFF>permissionscript.bat\r\n\r\n::LOOP DIRECTORIES\r\n";
+            data = data.TrimEnd() + "\r\nSET isfound=\"no\"\r\nECHO ECHO OFF>permissionscript.bat\r\n\r\n::LOOP DIRECTORIES\r\n";
             // Each top-level folder is compared with every exception by full path. Delayed
             // expansion is needed so !isfound! reads the value set inside the same parenthesised
             // block, because %isfound% would be fixed when the block is parsed.
@@ -238,7 +238,7 @@ namespace prjMIVONIA
             }
             //now trim off whitespace etc and finish off the start of the script , need a tempfile to store the comands so
             //that it can be executed without locking the batch file
-            data = data.TrimEnd(new char[] { }) + "\r\nSET isfound=\"no\"\r\nECHO ECHO OFF>permissionscript.bat\r\n\r\n::LOOP DIRECTORIES\r\n";
+            data = data.TrimEnd() + "\r\nSET isfound=\"no\"\r\nECHO ECHO OFF>permissionscript.bat\r\n\r\n::LOOP DIRECTORIES\r\n";
             // Ownership is taken and the ACLs are reset before inheritance is removed. Without
             // taking ownership first, /reset can fail on folders the running account does not own.
             data = data + "FOR /D %%a IN (\"" + path + "\\*\") DO (\r\nFOR %%i IN (%dirs1%) DO (\r\nIF \"%%~i\" EQU \"%%~fa\" (\r\nSET isfound=\"yes\"\r\n)\r\n)\r\nIF !isfound! EQU \"no\" (\r\nECHO takeown /f \"%%~fa\" /r /d y>>permissionscript.bat\r\nECHO icacls \"%%~fa\" /reset /t>>permissionscript.bat\r\nECHO icacls \"%%~fa\" /inheritance:r";
