@@ -173,8 +173,6 @@ namespace prjMIVONIA
             string data = "::START\r\nECHO OFF\r\nsetlocal enabledelayedexpansion\r\n\r\n::EXCEPTIONS\r\nSET dirs1=";
             string[] splits;
 
-            string tempPathToFMPSfile = HOMEPATH+"permissionscript.bat";
-
             //dir not allowing pure drive IE C:\ format to work, need to force C:\*\
             splits = path.Split(':');
             // Only the drive letter is uppercased. A path with no ':' makes splits[1] throw, and
@@ -224,8 +222,6 @@ namespace prjMIVONIA
         {
             string data = "::START\r\nECHO OFF\r\nsetlocal enabledelayedexpansion\r\n\r\n::EXCEPTIONS\r\nSET dirs1=";
             string[] splits;
-
-            string tempPathToFMPSfile = HOMEPATH + "permissionscript.bat";
 
             //dir not allowing pure drive IE C:\ format to work, need to force C:\*\
             splits = path.Split(':');
