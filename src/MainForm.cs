@@ -90,8 +90,8 @@ namespace prjMIVONIA
 				//Build the script file
 				ENGINE.generateScript3(ref MYSETTINGS, ref lstBanned, txtPermissionsPath.Text);
 				// The list is saved and the script is rebuilt and launched whether or not a new
-				// entry was added. This path runs "script.bat" by its literal name.
-				System.Diagnostics.Process.Start(ENGINE.HOMEPATH + "script.bat");
+				// entry was added.
+				System.Diagnostics.Process.Start(ENGINE.HOMEPATH + ENGINE.SCRIPTFILENAME);
 			}
 			else
 			{
